@@ -25,7 +25,7 @@ public static class Debug
     {
         if (IsEnable())
         {
-            UnityEngine.Debug.Log(message);
+            UnityEngine.Debug.LogError(message);
         }
     }
 

@@ -36,7 +36,8 @@ namespace fenteLix.Unity.Util {
 		}
 		protected static Color[] CreateColors() {
 			Color[] result = new Color[width * height];
-			for ( int y = 0; y < height; ++y ) {
+			// The table holds 15 rows; the missing top row stays blank.
+			for ( int y = 0; y < cs.GetLength( 0 ); ++y ) {
 				for ( int x = 0; x < width; ++x ) {
 					result[x + y * width] = ColorFromString( Logo.cs[y, x] );
 				}
