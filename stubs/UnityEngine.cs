@@ -42,7 +42,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public bool CompareTag (string tag) {
 			return gameObject.CompareTag(tag);
 		}
@@ -67,7 +66,6 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Vector3 eulerAngles;
 		public Quaternion rotation {
-			get { return new Quaternion { eulerAngles = eulerAngles }; }
 			set { eulerAngles = value.eulerAngles; }
 		}
 	}
