@@ -42,7 +42,7 @@ public class rabbitMove : MonoBehaviour {
 						pos = new Vector3(target.position.x + Random.Range(-40f, 40f), target.position.y, target.position.z + Random.Range(-40f, 40f));
 						if(pos.x < target.position.x + w_range && pos.x > target.position.x - w_range)
 						{
-							if(pos.x < target.position.x + w_range)
+							if(pos.x > target.position.x)
 							{
 								pos.x = target.position.x + w_range;
 							}else
@@ -53,7 +53,7 @@ public class rabbitMove : MonoBehaviour {
 						
 						if(pos.z < target.position.z + w_range && pos.z > target.position.z - w_range)
 						{
-							if(pos.z < target.position.z + w_range)
+							if(pos.z > target.position.z)
 							{				
 								pos.z = target.position.z + w_range;
 							}else
