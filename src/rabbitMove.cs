@@ -86,9 +86,9 @@ public class rabbitMove : MonoBehaviour {
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 			gameObject.GetComponent<NavMeshAgent>().enabled = false;
 			transform.position = new Vector3(transform.position.x, transform.position.y - 0.6f, transform.position.z);
-			Vector3 obj;
-			obj = new Vector3(target.transform.position.x - transform.position.x, 0,target.transform.position.z - transform.position.z);
-			transform.rotation = Quaternion.LookRotation (obj);
+			Vector3 toTarget;
+			toTarget = new Vector3(target.transform.position.x - transform.position.x, 0,target.transform.position.z - transform.position.z);
+			transform.rotation = Quaternion.LookRotation (toTarget);
 			Time.timeScale = 2f;
 			anim.Play();
 			foreach(AudioSource s in gameObject.GetComponents<AudioSource>())
